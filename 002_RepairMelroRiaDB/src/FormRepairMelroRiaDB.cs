@@ -413,7 +413,6 @@ namespace RepairMelroRiaDB
                     }
 
                     dtDuplicates.Clear();
-                    dtResult.Clear();
 
                     tsslProcessMsg.Text = string.Format("重整 {0} ", tableName);
                     Application.DoEvents();
