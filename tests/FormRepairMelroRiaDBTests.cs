@@ -25,11 +25,6 @@ public class FormRepairMelroRiaDBTests
         }
     }
 
-    static long[] Column(string strFile, string strSql)
-    {
-        return Query(strFile, strSql).Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r[0])).ToArray();
-    }
-
     [Fact]
     public void Start_ThenChosenFolder_PathFollowsTheChosenName()
     {

@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -66,9 +65,8 @@ public class Form_MainTests
             Assert.True(((Button)Get(aForm, "btn_Folder")).Enabled);
         }
 
-        DataTable dtM2 = Query(strM2, "SELECT lBottNo, lRFID FROM Solution ORDER BY lBottNo");
-        Assert.Equal(new long[] { 2050, 5035, 5001, 5999, 7000 }, dtM2.Rows.Cast<DataRow>().Select(r => (long)r["lRFID"]).ToArray());
-        Assert.Equal(2035L, Query(strM1, "SELECT lRFID FROM Solution").Rows[0]["lRFID"]);
+        Assert.Equal(new long[] { 2050, 5035, 5001, 5999, 7000 }, Column(strM2, "SELECT lRFID FROM Solution ORDER BY lBottNo"));
+        Assert.Equal(new long[] { 2035 }, Column(strM1, "SELECT lRFID FROM Solution"));
     }
 
     [Fact]

@@ -102,6 +102,17 @@ static class TestHelper
     }
 
     /// <summary>
+    /// The first column of the query's rows, as numbers.
+    /// </summary>
+    public static long[] Column(string strFile, string strSql)
+    {
+        DataTable dtResult = Query(strFile, strSql);
+        long[] aValues = new long[dtResult.Rows.Count];
+        for (int i = 0; i < aValues.Length; ++i) aValues[i] = Convert.ToInt64(dtResult.Rows[i][0]);
+        return aValues;
+    }
+
+    /// <summary>
     /// A Solution table (the old schema lacks lRFID) holding rows of (lBottNo, lRFID), or of
     /// lBottNo alone.
     /// </summary>
