@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using RepairMelroRiaDB;
 using Xunit;
@@ -13,7 +14,7 @@ public class FormRepairMelroRiaDBTests
     /// Shows the window, chooses the folder in its dialog and the name in its list, then runs
     /// Repair from the test output folder, where EmptyMelroRiaDB.DLL lies. Returns the messages.
     /// </summary>
-    static string[] Repair(string strFolder, string strName, Action<Form> aOnMessage = null)
+    static string[] Repair(string strFolder, string strName, Action<Form> aOnMessage = null, Action<Form> aAfter = null)
     {
         Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
         using (FormRepairMelroRiaDB aForm = new FormRepairMelroRiaDB())
@@ -21,7 +22,14 @@ public class FormRepairMelroRiaDBTests
             aForm.Show();
             Answer(aForm, "btnSelectPath_Click", strFolder);
             ((ComboBox)Get(aForm, "cmbSelectDB")).SelectedItem = strName;
-            return Answer(aForm, "btnRepair_Click", null, () => { if (aOnMessage != null) aOnMessage(aForm); }).ToArray();
+            try
+            {
+                return Answer(aForm, "btnRepair_Click", null, () => { if (aOnMessage != null) aOnMessage(aForm); }).ToArray();
+            }
+            finally
+            {
+                if (aAfter != null) aAfter(aForm);
+            }
         }
     }
 
@@ -102,6 +110,26 @@ public class FormRepairMelroRiaDBTests
         Assert.Equal(2, Query(strFile, "SELECT * FROM Recipe").Rows.Count);
         Assert.Equal(new long[] { 1, 2, 3 }, Column(strFile, "SELECT lStep FROM RecipeDetail ORDER BY lStep"));
         Assert.Equal(2, Query(strFile, "SELECT name FROM sqlite_master WHERE type = 'index'").Rows.Count);
+    }
+
+    [Fact]
+    public void Repair_Failing_GivesTheWindowBack()
+    {
+        string strFolder = NewFolder();
+        MakeSolution(Path.Combine(strFolder, "Solution.mdb"), false, new[] { 1, 1001 });
+        // A folder named tmp.mdb in the working directory: the copy there can't be opened.
+        string strTmp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tmp.mdb");
+        Directory.CreateDirectory(strTmp);
+        try
+        {
+            FormClosingEventArgs aClosing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+            Assert.Throws<TargetInvocationException>(() => Repair(strFolder, "Solution", null, aForm => Call(aForm, "FormRepairMelroRiaDB_FormClosing", aForm, aClosing)));
+            Assert.False(aClosing.Cancel);
+        }
+        finally
+        {
+            Directory.Delete(strTmp, true);
+        }
     }
 
     [Fact]

@@ -267,347 +267,353 @@ namespace RepairMelroRiaDB
             btnExit.Enabled = false;
             btnSelectPath.Enabled = false;
 
-            #region BackupDatabase
-            tsslProcessMsg.Text = "Backup Database";
-            // All work runs on the UI thread, so DoEvents lets the status text repaint. The
-            // disabled buttons keep the handler from being entered again.
-            Application.DoEvents();
-
-            File.Copy(txtFileName.Text, BackupFileName, true);
-            // Duplicates are removed in this copy, so the original file stays untouched until the
-            // template overwrites it.
-            File.Copy(txtFileName.Text, tmpFileName, true);
-
-            #endregion
-
-            #region Delete Duplicate Date
-            sourceConnectionstring = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Persist Security Info=true;User ID=Admin;", tmpFileName);
-            using (OleDbConnection sourceConnection = new OleDbConnection(sourceConnectionstring))
-            {
-                if (sourceConnection.State == System.Data.ConnectionState.Closed)
-                {
-                    sourceConnection.Open();
-                }
-
-                foreach (string tableName in tableNameList)
-                {
-                    filedNameList = dbSys.GetAllFieldName(tableName);
-                    if (tableError)
-                    {
-                        filedNameList = dbSys.GetAllOldFieldName(tableName);
-                    }
-                    indexNameList = dbSys.GetTableIndex(tableName);
-
-                    txtMessage.Text += string.Format("[{0}]", tableName) + Environment.NewLine;
-                    tsslProcessMsg.Text = string.Format("查詢 {0} 重覆資料", tableName);
-                    Application.DoEvents();
-
-                    //Select Duplicate Data
-                    checkTableSQL = string.Format("SELECT #Fields, COUNT(*) FROM [{0}] GROUP BY #Fields HAVING (COUNT(*) > 1)", tableName);
-                    checkFieldSQL = "";
-
-                    foreach (string indexName in indexNameList)
-                    {
-                        checkFieldSQL += string.Format("[{0}], ", indexName);
-                    }
-                    checkFieldSQL = checkFieldSQL.Remove(checkFieldSQL.Length - 2);
-                    checkTableSQL = checkTableSQL.Replace("#Fields", checkFieldSQL);
-
-                    DataTable dtDuplicates = new DataTable();
-                    DataTable dtResult = new DataTable();
-                    using (OleDbDataAdapter checkda = new OleDbDataAdapter(checkTableSQL, sourceConnection))
-                    {
-                        checkda.Fill(dtDuplicates);                        
-                    }
-
-                    //Select Delete Data Records
-                    checkTableSQL = string.Format("SELECT TOP 1 #Fields FROM [{0}] WHERE #Condition", tableName);
-
-                    checkFieldSQL = "";
-                    foreach (string filedName in filedNameList)
-                    {
-                        checkFieldSQL += string.Format("[{0}], ", filedName);
-                    }
-                    checkFieldSQL = checkFieldSQL.Remove(checkFieldSQL.Length - 2);
-                    
-                    indexFieldSQL = "";
-                    foreach (string filedName in indexNameList)
-                    {
-                        // Builds "[K1] = @K1 AND [K2] = @K2". Remove(Length - 5) strips the
-                        // trailing " AND ".
-                        indexFieldSQL += string.Format("[{0}] = @{0} AND ", filedName);
-                    }
-                    indexFieldSQL = indexFieldSQL.Remove(indexFieldSQL.Length - 5);
-
-                    checkTableSQL = checkTableSQL.Replace("#Fields", checkFieldSQL);
-                    checkTableSQL = checkTableSQL.Replace("#Condition", indexFieldSQL);
-
-                    using (OleDbCommand checkCmd = new OleDbCommand(checkTableSQL, sourceConnection))
-                    {
-                        foreach (DataRow row in dtDuplicates.Rows)
-                        {
-                            foreach (string indexName in indexNameList)
-                            {
-                                // OleDb binds parameters by position, not by name. They must be
-                                // added in the same order as the placeholders, which both come
-                                // from indexNameList.
-                                checkCmd.Parameters.AddWithValue("@" + indexName, row[indexName]);
-                                txtMessage.Text += string.Format("{0}:{1}, ", indexName, row[indexName].ToString());
-                            }
-
-                            using (OleDbDataAdapter checkda = new OleDbDataAdapter(checkCmd))
-                            {
-                                checkda.Fill(dtResult);
-                            }
-
-                            // Without clearing, the next row's parameters would be appended after
-                            // these and bound to the wrong placeholders.
-                            checkCmd.Parameters.Clear();
-                            txtMessage.Text += Environment.NewLine;
-                            Application.DoEvents();
-                        }
-                    }
-
-                    tsslProcessMsg.Text = string.Format("刪除 {0} 重覆資料", tableName);
-                    Application.DoEvents();
-
-                    //Delete...
-                    SQLCmd = string.Format("DELETE FROM [{0}] WHERE #Condition", tableName);
-
-                    indexFieldSQL = "";
-                    foreach (string filedName in indexNameList)
-                    {
-                        indexFieldSQL += string.Format("[{0}] = @{0} AND ", filedName);
-                    }
-                    indexFieldSQL = indexFieldSQL.Remove(indexFieldSQL.Length - 5);
-
-                    SQLCmd = SQLCmd.Replace("#Condition", indexFieldSQL);
-
-                    using (OleDbCommand delCmd = new OleDbCommand(SQLCmd, sourceConnection))
-                    {
-                        OleDbTransaction OleTrans = null;
-                        // All deletes for one table share a transaction. Per-row failures are
-                        // swallowed so the commit is always reached.
-                        OleTrans = sourceConnection.BeginTransaction();
-                        delCmd.Transaction = OleTrans;
-
-                        foreach (DataRow row in dtDuplicates.Rows)
-                        {
-                            foreach (string indexName in indexNameList)
-                            {
-                                delCmd.Parameters.AddWithValue("@" + indexName, row[indexName]);
-                            }
-
-                            try
-                            {
-                                // This removes every row that carries the duplicated key, not only
-                                // the extra copies.
-                                delCmd.ExecuteNonQuery();
-                            }
-                            catch
-                            {
-                            }
-                            delCmd.Parameters.Clear();
-                        }
-                        OleTrans.Commit();
-                    }
-
-                    dtDuplicates.Clear();
-
-                    tsslProcessMsg.Text = string.Format("重整 {0} ", tableName);
-                    Application.DoEvents();
-
-                    // Re-reads the table from the copy after the deletes, using the same field
-                    // list the insert will use.
-                    SQLCmd = string.Format("SELECT #Fields FROM [{0}]", tableName);
-                    SQLFields = "";
-
-                    foreach (string filedName in filedNameList)
-                    {
-                        SQLFields += string.Format("[{0}], ", filedName);
-                    }
-                    SQLFields = SQLFields.Remove(SQLFields.Length - 2);
-                    SQLCmd = SQLCmd.Replace("#Fields", SQLFields);
-
-                    using (OleDbDataAdapter checkda = new OleDbDataAdapter(SQLCmd, sourceConnection))
-                    {
-                        checkda.Fill(dtResult);
-                    }
-                    // Position i in dateTableList belongs to tableNameList[i]. The insert loop
-                    // pairs them through dateTableCount.
-                    dateTableList.Add(dtResult);
-                }
-            }
-            #endregion
-
-            #region ++++Create Database
-            Stream tStream = a.GetManifestResourceStream(resourceStreamName);
-            byte[] StreamBytes = new byte[tStream.Length];
-
-            tStream.Read(StreamBytes, 0, (int)tStream.Length);
-            // FileMode.Create truncates the original. From here its data exists only in the backup
-            // and in the temporary copy.
-            FileStream fs = new FileStream(txtFileName.Text, FileMode.Create);
-            fs.Write(StreamBytes, 0, (int)tStream.Length);
-            fs.Close();
-            #endregion
-
-            #region Insert Data
-            int dateTableCount = 0;
-
-            // From here on the connection string points at the recreated file. The SQL step below
-            // reuses it.
-            sourceConnectionstring = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Persist Security Info=true;User ID=Admin;", txtFileName.Text);
-            using (OleDbConnection sourceConnection = new OleDbConnection(sourceConnectionstring))
-            {
-                if (sourceConnection.State == System.Data.ConnectionState.Closed)
-                {
-                    sourceConnection.Open();
-                }
-
-                foreach (string tableName in tableNameList)
-                {
-                    filedNameList = dbSys.GetAllFieldName(tableName);
-                    if (tableError)
-                    {
-                        filedNameList = dbSys.GetAllOldFieldName(tableName);
-                    }
-
-                    indexNameList = dbSys.GetTableIndex(tableName);
-                    // This header is written for every table, even when no insert fails.
-                    txtMessage.Text += string.Format("[Insert into {0} Error]", tableName) + Environment.NewLine;
-
-                    #region insert SQL Field
-                    checkTableSQL = string.Format("INSERT INTO [{0}](#Fields) VALUES (#Values)", tableName);
-                    checkFieldSQL = "";
-                    indexFieldSQL = "";
-                    foreach (string filedName in filedNameList)
-                    {
-                        checkFieldSQL += string.Format("[{0}], ", filedName);
-                        // Values placeholders follow the same order as the column list, because
-                        // binding is positional.
-                        indexFieldSQL += string.Format("@{0}, ", filedName);
-                    }
-                    checkFieldSQL = checkFieldSQL.Remove(checkFieldSQL.Length - 2);
-                    indexFieldSQL = indexFieldSQL.Remove(indexFieldSQL.Length - 2);
-
-                    checkTableSQL = checkTableSQL.Replace("#Fields", checkFieldSQL);
-                    checkTableSQL = checkTableSQL.Replace("#Values", indexFieldSQL);
-                    #endregion
-
-
-                    OleDbTransaction OleTrans = null;
-
-                    //创建 Command 对象
-                    using (OleDbCommand insertCMD = new OleDbCommand(checkTableSQL, sourceConnection))
-                    {
-                        OleTrans = sourceConnection.BeginTransaction();
-                        insertCMD.Transaction = OleTrans;
-                        // The counter is 1-based for the status text, e.g. "Recipe - [3/120]".
-                        int rowIndex = 1;
-                        foreach (DataRow row in dateTableList[dateTableCount].Rows)
-                        {
-                            tsslProcessMsg.Text = string.Format("{0} - [{1}/{2}]", tableName, rowIndex,dateTableList[dateTableCount].Rows.Count.ToString());
-
-                            string errMessage = "";
-                            foreach (string filedName in filedNameList)
-                            {
-                                insertCMD.Parameters.AddWithValue("@" + filedName, row[filedName]);
-                                errMessage += string.Format("{0}:{1}, ", filedName, row[filedName].ToString());
-                            }
-                            try
-                            {
-                                // A failing row is logged with all its values and skipped. The
-                                // rest of the table still goes in and is committed.
-                                insertCMD.ExecuteNonQuery();
-                            }
-                            catch
-                            {
-                                txtMessage.Text += errMessage + Environment.NewLine;
-                            }
-                            insertCMD.Parameters.Clear();
-                            rowIndex++;
-                            Application.DoEvents();
-                        }
-                        OleTrans.Commit();
-                    }
-                    dateTableCount++;
-
-                }
-            }
-
-            //Alter table
-            List<string> alterTableSQLList = dbSys.GetOtherSQL();
-            using (OleDbConnection sourceConnection = new OleDbConnection(sourceConnectionstring))
-            {
-                if (sourceConnection.State == System.Data.ConnectionState.Closed)
-                {
-                    sourceConnection.Open();
-                }
-
-                foreach (string sql in alterTableSQLList)
-                {
-                    using (OleDbCommand alterCMD = new OleDbCommand(sql, sourceConnection))
-                    {
-                        try
-                        {
-                            alterCMD.ExecuteNonQuery();
-                        }
-                        catch (Exception ex)
-                        {
-                            MessageBox.Show(ex.Message.ToString());
-                        }
-                    }
-                }
-            }
-
-            File.Delete(tmpFileName);
-
-            #endregion
-
-            #region Rebuild
-            // CompactDatabase needs a destination that does not exist yet. A fresh Guid name in
-            // the working directory avoids clashing with an earlier run.
-            string rebuildFileName = Guid.NewGuid().ToString("N") + ".MDB";
-            JetEngine jetEngine = new JetEngineClass();
-            // Compacting needs the source file closed. Every connection above was disposed by its
-            // using block.
-            jetEngine.CompactDatabase(string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};", txtFileName.Text),
-                string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};", rebuildFileName));
-
-            // Replaces the recreated file with its compacted copy under the original name.
-            File.Delete(txtFileName.Text);
-            File.Move(rebuildFileName, txtFileName.Text);
-
-            #endregion
-            #region Log file
-            // The log is the message box text: table names, duplicated keys and rows that failed
-            // to insert.
             try
             {
-                //建立StreamWriter物件。
-                StreamWriter file = new StreamWriter(logFileName);
+                #region BackupDatabase
+                tsslProcessMsg.Text = "Backup Database";
+                // All work runs on the UI thread, so DoEvents lets the status text repaint. The
+                // disabled buttons keep the handler from being entered again.
+                Application.DoEvents();
 
-                //以逐行的方式，依序將內容寫入 串流 中。
-                file.WriteLine(txtMessage.Text);
+                File.Copy(txtFileName.Text, BackupFileName, true);
+                // Duplicates are removed in this copy, so the original file stays untouched until the
+                // template overwrites it.
+                File.Copy(txtFileName.Text, tmpFileName, true);
 
-                //關閉目前物件引用的 StreamWrite 物件。
-                file.Close();
+                #endregion
+
+                #region Delete Duplicate Date
+                sourceConnectionstring = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Persist Security Info=true;User ID=Admin;", tmpFileName);
+                using (OleDbConnection sourceConnection = new OleDbConnection(sourceConnectionstring))
+                {
+                    if (sourceConnection.State == System.Data.ConnectionState.Closed)
+                    {
+                        sourceConnection.Open();
+                    }
+
+                    foreach (string tableName in tableNameList)
+                    {
+                        filedNameList = dbSys.GetAllFieldName(tableName);
+                        if (tableError)
+                        {
+                            filedNameList = dbSys.GetAllOldFieldName(tableName);
+                        }
+                        indexNameList = dbSys.GetTableIndex(tableName);
+
+                        txtMessage.Text += string.Format("[{0}]", tableName) + Environment.NewLine;
+                        tsslProcessMsg.Text = string.Format("查詢 {0} 重覆資料", tableName);
+                        Application.DoEvents();
+
+                        //Select Duplicate Data
+                        checkTableSQL = string.Format("SELECT #Fields, COUNT(*) FROM [{0}] GROUP BY #Fields HAVING (COUNT(*) > 1)", tableName);
+                        checkFieldSQL = "";
+
+                        foreach (string indexName in indexNameList)
+                        {
+                            checkFieldSQL += string.Format("[{0}], ", indexName);
+                        }
+                        checkFieldSQL = checkFieldSQL.Remove(checkFieldSQL.Length - 2);
+                        checkTableSQL = checkTableSQL.Replace("#Fields", checkFieldSQL);
+
+                        DataTable dtDuplicates = new DataTable();
+                        DataTable dtResult = new DataTable();
+                        using (OleDbDataAdapter checkda = new OleDbDataAdapter(checkTableSQL, sourceConnection))
+                        {
+                            checkda.Fill(dtDuplicates);                        
+                        }
+
+                        //Select Delete Data Records
+                        checkTableSQL = string.Format("SELECT TOP 1 #Fields FROM [{0}] WHERE #Condition", tableName);
+
+                        checkFieldSQL = "";
+                        foreach (string filedName in filedNameList)
+                        {
+                            checkFieldSQL += string.Format("[{0}], ", filedName);
+                        }
+                        checkFieldSQL = checkFieldSQL.Remove(checkFieldSQL.Length - 2);
+                    
+                        indexFieldSQL = "";
+                        foreach (string filedName in indexNameList)
+                        {
+                            // Builds "[K1] = @K1 AND [K2] = @K2". Remove(Length - 5) strips the
+                            // trailing " AND ".
+                            indexFieldSQL += string.Format("[{0}] = @{0} AND ", filedName);
+                        }
+                        indexFieldSQL = indexFieldSQL.Remove(indexFieldSQL.Length - 5);
+
+                        checkTableSQL = checkTableSQL.Replace("#Fields", checkFieldSQL);
+                        checkTableSQL = checkTableSQL.Replace("#Condition", indexFieldSQL);
+
+                        using (OleDbCommand checkCmd = new OleDbCommand(checkTableSQL, sourceConnection))
+                        {
+                            foreach (DataRow row in dtDuplicates.Rows)
+                            {
+                                foreach (string indexName in indexNameList)
+                                {
+                                    // OleDb binds parameters by position, not by name. They must be
+                                    // added in the same order as the placeholders, which both come
+                                    // from indexNameList.
+                                    checkCmd.Parameters.AddWithValue("@" + indexName, row[indexName]);
+                                    txtMessage.Text += string.Format("{0}:{1}, ", indexName, row[indexName].ToString());
+                                }
+
+                                using (OleDbDataAdapter checkda = new OleDbDataAdapter(checkCmd))
+                                {
+                                    checkda.Fill(dtResult);
+                                }
+
+                                // Without clearing, the next row's parameters would be appended after
+                                // these and bound to the wrong placeholders.
+                                checkCmd.Parameters.Clear();
+                                txtMessage.Text += Environment.NewLine;
+                                Application.DoEvents();
+                            }
+                        }
+
+                        tsslProcessMsg.Text = string.Format("刪除 {0} 重覆資料", tableName);
+                        Application.DoEvents();
+
+                        //Delete...
+                        SQLCmd = string.Format("DELETE FROM [{0}] WHERE #Condition", tableName);
+
+                        indexFieldSQL = "";
+                        foreach (string filedName in indexNameList)
+                        {
+                            indexFieldSQL += string.Format("[{0}] = @{0} AND ", filedName);
+                        }
+                        indexFieldSQL = indexFieldSQL.Remove(indexFieldSQL.Length - 5);
+
+                        SQLCmd = SQLCmd.Replace("#Condition", indexFieldSQL);
+
+                        using (OleDbCommand delCmd = new OleDbCommand(SQLCmd, sourceConnection))
+                        {
+                            OleDbTransaction OleTrans = null;
+                            // All deletes for one table share a transaction. Per-row failures are
+                            // swallowed so the commit is always reached.
+                            OleTrans = sourceConnection.BeginTransaction();
+                            delCmd.Transaction = OleTrans;
+
+                            foreach (DataRow row in dtDuplicates.Rows)
+                            {
+                                foreach (string indexName in indexNameList)
+                                {
+                                    delCmd.Parameters.AddWithValue("@" + indexName, row[indexName]);
+                                }
+
+                                try
+                                {
+                                    // This removes every row that carries the duplicated key, not only
+                                    // the extra copies.
+                                    delCmd.ExecuteNonQuery();
+                                }
+                                catch
+                                {
+                                }
+                                delCmd.Parameters.Clear();
+                            }
+                            OleTrans.Commit();
+                        }
+
+                        dtDuplicates.Clear();
+
+                        tsslProcessMsg.Text = string.Format("重整 {0} ", tableName);
+                        Application.DoEvents();
+
+                        // Re-reads the table from the copy after the deletes, using the same field
+                        // list the insert will use.
+                        SQLCmd = string.Format("SELECT #Fields FROM [{0}]", tableName);
+                        SQLFields = "";
+
+                        foreach (string filedName in filedNameList)
+                        {
+                            SQLFields += string.Format("[{0}], ", filedName);
+                        }
+                        SQLFields = SQLFields.Remove(SQLFields.Length - 2);
+                        SQLCmd = SQLCmd.Replace("#Fields", SQLFields);
+
+                        using (OleDbDataAdapter checkda = new OleDbDataAdapter(SQLCmd, sourceConnection))
+                        {
+                            checkda.Fill(dtResult);
+                        }
+                        // Position i in dateTableList belongs to tableNameList[i]. The insert loop
+                        // pairs them through dateTableCount.
+                        dateTableList.Add(dtResult);
+                    }
+                }
+                #endregion
+
+                #region ++++Create Database
+                Stream tStream = a.GetManifestResourceStream(resourceStreamName);
+                byte[] StreamBytes = new byte[tStream.Length];
+
+                tStream.Read(StreamBytes, 0, (int)tStream.Length);
+                // FileMode.Create truncates the original. From here its data exists only in the backup
+                // and in the temporary copy.
+                FileStream fs = new FileStream(txtFileName.Text, FileMode.Create);
+                fs.Write(StreamBytes, 0, (int)tStream.Length);
+                fs.Close();
+                #endregion
+
+                #region Insert Data
+                int dateTableCount = 0;
+
+                // From here on the connection string points at the recreated file. The SQL step below
+                // reuses it.
+                sourceConnectionstring = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Persist Security Info=true;User ID=Admin;", txtFileName.Text);
+                using (OleDbConnection sourceConnection = new OleDbConnection(sourceConnectionstring))
+                {
+                    if (sourceConnection.State == System.Data.ConnectionState.Closed)
+                    {
+                        sourceConnection.Open();
+                    }
+
+                    foreach (string tableName in tableNameList)
+                    {
+                        filedNameList = dbSys.GetAllFieldName(tableName);
+                        if (tableError)
+                        {
+                            filedNameList = dbSys.GetAllOldFieldName(tableName);
+                        }
+
+                        indexNameList = dbSys.GetTableIndex(tableName);
+                        // This header is written for every table, even when no insert fails.
+                        txtMessage.Text += string.Format("[Insert into {0} Error]", tableName) + Environment.NewLine;
+
+                        #region insert SQL Field
+                        checkTableSQL = string.Format("INSERT INTO [{0}](#Fields) VALUES (#Values)", tableName);
+                        checkFieldSQL = "";
+                        indexFieldSQL = "";
+                        foreach (string filedName in filedNameList)
+                        {
+                            checkFieldSQL += string.Format("[{0}], ", filedName);
+                            // Values placeholders follow the same order as the column list, because
+                            // binding is positional.
+                            indexFieldSQL += string.Format("@{0}, ", filedName);
+                        }
+                        checkFieldSQL = checkFieldSQL.Remove(checkFieldSQL.Length - 2);
+                        indexFieldSQL = indexFieldSQL.Remove(indexFieldSQL.Length - 2);
+
+                        checkTableSQL = checkTableSQL.Replace("#Fields", checkFieldSQL);
+                        checkTableSQL = checkTableSQL.Replace("#Values", indexFieldSQL);
+                        #endregion
+
+
+                        OleDbTransaction OleTrans = null;
+
+                        //创建 Command 对象
+                        using (OleDbCommand insertCMD = new OleDbCommand(checkTableSQL, sourceConnection))
+                        {
+                            OleTrans = sourceConnection.BeginTransaction();
+                            insertCMD.Transaction = OleTrans;
+                            // The counter is 1-based for the status text, e.g. "Recipe - [3/120]".
+                            int rowIndex = 1;
+                            foreach (DataRow row in dateTableList[dateTableCount].Rows)
+                            {
+                                tsslProcessMsg.Text = string.Format("{0} - [{1}/{2}]", tableName, rowIndex,dateTableList[dateTableCount].Rows.Count.ToString());
+
+                                string errMessage = "";
+                                foreach (string filedName in filedNameList)
+                                {
+                                    insertCMD.Parameters.AddWithValue("@" + filedName, row[filedName]);
+                                    errMessage += string.Format("{0}:{1}, ", filedName, row[filedName].ToString());
+                                }
+                                try
+                                {
+                                    // A failing row is logged with all its values and skipped. The
+                                    // rest of the table still goes in and is committed.
+                                    insertCMD.ExecuteNonQuery();
+                                }
+                                catch
+                                {
+                                    txtMessage.Text += errMessage + Environment.NewLine;
+                                }
+                                insertCMD.Parameters.Clear();
+                                rowIndex++;
+                                Application.DoEvents();
+                            }
+                            OleTrans.Commit();
+                        }
+                        dateTableCount++;
+
+                    }
+                }
+
+                //Alter table
+                List<string> alterTableSQLList = dbSys.GetOtherSQL();
+                using (OleDbConnection sourceConnection = new OleDbConnection(sourceConnectionstring))
+                {
+                    if (sourceConnection.State == System.Data.ConnectionState.Closed)
+                    {
+                        sourceConnection.Open();
+                    }
+
+                    foreach (string sql in alterTableSQLList)
+                    {
+                        using (OleDbCommand alterCMD = new OleDbCommand(sql, sourceConnection))
+                        {
+                            try
+                            {
+                                alterCMD.ExecuteNonQuery();
+                            }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show(ex.Message.ToString());
+                            }
+                        }
+                    }
+                }
+
+                File.Delete(tmpFileName);
+
+                #endregion
+
+                #region Rebuild
+                // CompactDatabase needs a destination that does not exist yet. A fresh Guid name in
+                // the working directory avoids clashing with an earlier run.
+                string rebuildFileName = Guid.NewGuid().ToString("N") + ".MDB";
+                JetEngine jetEngine = new JetEngineClass();
+                // Compacting needs the source file closed. Every connection above was disposed by its
+                // using block.
+                jetEngine.CompactDatabase(string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};", txtFileName.Text),
+                    string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};", rebuildFileName));
+
+                // Replaces the recreated file with its compacted copy under the original name.
+                File.Delete(txtFileName.Text);
+                File.Move(rebuildFileName, txtFileName.Text);
+
+                #endregion
+                #region Log file
+                // The log is the message box text: table names, duplicated keys and rows that failed
+                // to insert.
+                try
+                {
+                    //建立StreamWriter物件。
+                    StreamWriter file = new StreamWriter(logFileName);
+
+                    //以逐行的方式，依序將內容寫入 串流 中。
+                    file.WriteLine(txtMessage.Text);
+
+                    //關閉目前物件引用的 StreamWrite 物件。
+                    file.Close();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Exception: " + ex.Message);
+                }
+
+                #endregion
+
+                MessageBox.Show("Rebuild OK");
             }
-            catch (Exception ex)
+            finally
             {
-                MessageBox.Show("Exception: " + ex.Message);
+                // Also when a step throws, so that the window can be closed again.
+                cmbSelectDB.Enabled = true;
+                btnSelectPath.Enabled = true;
+                btnRepair.Enabled = true;
+                btnExit.Enabled = true;
+                tsslProcessMsg.Text = "";
             }
-
-            #endregion
-
-            MessageBox.Show("Rebuild OK");
-
-            cmbSelectDB.Enabled = true;
-            btnSelectPath.Enabled = true;
-            btnRepair.Enabled = true;
-            btnExit.Enabled = true;
-            tsslProcessMsg.Text = "";
 
         }
 
