@@ -57,12 +57,17 @@ public class Form_MainTests
             ((ComboBox)Get(aForm, "cb_Machine")).SelectedItem = "M2";
             ((ComboBox)Get(aForm, "cb_RFID_Value")).SelectedItem = "5000";
 
+            // A second click (or the space key) on the focused button, waiting until the conversion
+            // lets messages through, must not start another conversion.
+            Button btnConvert = (Button)Get(aForm, "btn_Convert");
+            aForm.BeginInvoke(new Action(btnConvert.PerformClick));
             Assert.Equal(new[] { "RFID Convert Complete" }, Answer(aForm, "btn_Convert_Click"));
 
             ProgressBar aBar = (ProgressBar)Get(aForm, "progressBar1");
             Assert.Equal(4, aBar.Maximum);
             Assert.Equal(4, aBar.Value);
             Assert.True(((Button)Get(aForm, "btn_Folder")).Enabled);
+            Assert.True(btnConvert.Enabled);
         }
 
         Assert.Equal(new long[] { 2050, 5035, 5001, 5999, 7000 }, Column(strM2, "SELECT lRFID FROM Solution ORDER BY lBottNo"));

@@ -45,6 +45,7 @@ namespace SyneTia
                 btn_Folder.Enabled = value;
                 gb_MachineFrom.Enabled = value;
                 gb_RFIDValue.Enabled = value;
+                btn_Convert.Enabled = value;
                 Application.DoEvents();
             }
         }
