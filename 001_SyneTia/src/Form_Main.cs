@@ -111,56 +111,62 @@ namespace SyneTia
             string strQuerry, strSolution;
             UserCtrl_DataBase aSolutionDB = new UserCtrl_DataBase();
 
-            // "M6x" is always listed but reads the M64 folder, whether or not that file exists.
-            if (cb_Machine.Text == "M6x")
-                strSolution = btn_Folder.Text + "\\M64\\Solution.mdb";
-            else
-                strSolution = btn_Folder.Text + "\\" + cb_Machine.Text + "\\Solution.mdb";
-
-            aSolutionDB.ConnectionString = strSolution;
-
-            strQuerry = string.Format("Select * from Solution Where lBottNo > 0 Order by lBottNo");
-            DataTable aTable_Solution = aSolutionDB.Read_Access("Solution", strQuerry);
-
-            progressBar1.Value = 0;
-            progressBar1.Minimum = 0;
-            // Each row adds exactly 1, so Value ends at Maximum. An empty table leaves the bar at
-            // 0.
-            progressBar1.Maximum = aTable_Solution.Rows.Count;
-
-            for (iCol = 0; iCol < aTable_Solution.Rows.Count; ++iCol)
+            try
             {
-                iRFID = Convert.ToInt32(aTable_Solution.Rows[iCol]["lRFID"]);
-                
-                //------Convert RFID Value
-                iOffset = RFID_Offset(iRFID);
+                // "M6x" is always listed but reads the M64 folder, whether or not that file exists.
+                if (cb_Machine.Text == "M6x")
+                    strSolution = btn_Folder.Text + "\\M64\\Solution.mdb";
+                else
+                    strSolution = btn_Folder.Text + "\\" + cb_Machine.Text + "\\Solution.mdb";
 
-                if (iOffset != 0)
+                aSolutionDB.ConnectionString = strSolution;
+
+                strQuerry = string.Format("Select * from Solution Where lBottNo > 0 Order by lBottNo");
+                DataTable aTable_Solution = aSolutionDB.Read_Access("Solution", strQuerry);
+
+                progressBar1.Value = 0;
+                progressBar1.Minimum = 0;
+                // Each row adds exactly 1, so Value ends at Maximum. An empty table leaves the bar at
+                // 0.
+                progressBar1.Maximum = aTable_Solution.Rows.Count;
+
+                for (iCol = 0; iCol < aTable_Solution.Rows.Count; ++iCol)
                 {
-                    // Keeps the position within the series and moves it to the chosen base. For
-                    // example, 2035 with 5000 chosen becomes 5035. A code already in the chosen
-                    // series is rewritten to the same value.
-                    iRFID = iRFID - iOffset + iValue;
-                    // Each update opens its own connection; the read connection is already closed
-                    // at this point.
-                    Save_RFIDValue(strSolution, Convert.ToInt32(aTable_Solution.Rows[iCol]["lBottNo"]), iRFID);
+                    iRFID = Convert.ToInt32(aTable_Solution.Rows[iCol]["lRFID"]);
+                
+                    //------Convert RFID Value
+                    iOffset = RFID_Offset(iRFID);
+
+                    if (iOffset != 0)
+                    {
+                        // Keeps the position within the series and moves it to the chosen base. For
+                        // example, 2035 with 5000 chosen becomes 5035. A code already in the chosen
+                        // series is rewritten to the same value.
+                        iRFID = iRFID - iOffset + iValue;
+                        // Each update opens its own connection; the read connection is already closed
+                        // at this point.
+                        Save_RFIDValue(strSolution, Convert.ToInt32(aTable_Solution.Rows[iCol]["lBottNo"]), iRFID);
+                    }
+
+                    // Rows with an unmapped code still advance the bar. DoEvents lets the bar repaint
+                    // while the loop runs on the UI thread.
+                    Thread.Sleep(50);
+                    progressBar1.Value += 1;
+                    Application.DoEvents();
                 }
 
-                // Rows with an unmapped code still advance the bar. DoEvents lets the bar repaint
-                // while the loop runs on the UI thread.
-                Thread.Sleep(50);
-                progressBar1.Value += 1;
-                Application.DoEvents();
+                aTable_Solution.Dispose();
+
+                MessageBox.Show(this, "RFID Convert Complete", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
-
-            aTable_Solution.Dispose();
-            aSolutionDB.Dispose();
-
-            MessageBox.Show(this, "RFID Convert Complete", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
-
-            tlp_Ctrl(0, 100);
-            tlp_Ctrl(1, 0);
-            Set_Status = true;
+            finally
+            {
+                // Also when a read or an update throws, so that the window is usable again.
+                aSolutionDB.Dispose();
+                tlp_Ctrl(0, 100);
+                tlp_Ctrl(1, 0);
+                Set_Status = true;
+            }
         }
 
         private void Save_RFIDValue(string strSolution, int iBottle, int iRFID)

@@ -61,11 +61,16 @@ namespace SyneTia
 
             cnOLEDatabase.Open();                                               //打開資料庫
 
-            OleDbCommand oCmd = new OleDbCommand(strSQLString, cnOLEDatabase);  //操作 MS Access 資料庫
+            try
+            {
+                OleDbCommand oCmd = new OleDbCommand(strSQLString, cnOLEDatabase);  //操作 MS Access 資料庫
 
-            oCmd.ExecuteNonQuery();                                             //執行資料庫指令無回傳
-
-            cnOLEDatabase.Close();                                              //關閉資料庫
+                oCmd.ExecuteNonQuery();                                             //執行資料庫指令無回傳
+            }
+            finally
+            {
+                cnOLEDatabase.Close();                                              //關閉資料庫
+            }
         }
 
         /// <summary>
@@ -134,15 +139,20 @@ namespace SyneTia
         {
             cnOleDatabase.Open();                                                           //打開資料庫
 
-            OleDbDataAdapter oAdapter = new OleDbDataAdapter(strSQLstring, cnOleDatabase);    //MSAccess data adapter 
+            try
+            {
+                OleDbDataAdapter oAdapter = new OleDbDataAdapter(strSQLstring, cnOleDatabase);    //MSAccess data adapter 
 
-            DataSet oDataSet = new DataSet();                                               //宣告 DataSet Class 
+                DataSet oDataSet = new DataSet();                                               //宣告 DataSet Class 
 
-            oAdapter.Fill(oDataSet, strTableName);                                          //填入內容
+                oAdapter.Fill(oDataSet, strTableName);                                          //填入內容
 
-            cnOleDatabase.Close();                                                          //關閉資料庫
-
-            return oDataSet.Tables[strTableName];                                           //傳回 Table Name
+                return oDataSet.Tables[strTableName];                                           //傳回 Table Name
+            }
+            finally
+            {
+                cnOleDatabase.Close();                                                          //關閉資料庫
+            }
         }
 
         private DataSet GetAccessDataSet(OleDbConnection cnOleDatabase,           //Connection variable 
@@ -152,24 +162,29 @@ namespace SyneTia
         {
             cnOleDatabase.Open();                                                           //打開資料庫
 
-            OleDbDataAdapter oAdapter = new OleDbDataAdapter(strSQLstring, cnOleDatabase);    //MSAccess data adapter 
+            try
+            {
+                OleDbDataAdapter oAdapter = new OleDbDataAdapter(strSQLstring, cnOleDatabase);    //MSAccess data adapter 
 
-            DataSet oDataSet = new DataSet();                                               //宣告 DataSet Class 
+                DataSet oDataSet = new DataSet();                                               //宣告 DataSet Class 
 
-            oAdapter.Fill(oDataSet, strTableName);                                          //填入內容
+                oAdapter.Fill(oDataSet, strTableName);                                          //填入內容
 
-            // Added after Fill, so this column exists only in memory and every loaded row starts
-            // at false.
-            DataColumn dtc = new DataColumn();
-            dtc.ColumnName = "BindingSelect";
-            dtc.DataType = typeof(bool);
-            dtc.DefaultValue = false;
+                // Added after Fill, so this column exists only in memory and every loaded row starts
+                // at false.
+                DataColumn dtc = new DataColumn();
+                dtc.ColumnName = "BindingSelect";
+                dtc.DataType = typeof(bool);
+                dtc.DefaultValue = false;
 
-            oDataSet.Tables[strTableName].Columns.Add(dtc);
+                oDataSet.Tables[strTableName].Columns.Add(dtc);
 
-            cnOleDatabase.Close();                                                          //關閉資料庫
-
-            return oDataSet;                                                                //回傳 DataSet
+                return oDataSet;                                                                //回傳 DataSet
+            }
+            finally
+            {
+                cnOleDatabase.Close();                                                          //關閉資料庫
+            }
         }
 
         private DataSet GetAccessDataSet_Initial(OleDbConnection cnOleDatabase,           //Connection variable 
@@ -177,11 +192,17 @@ namespace SyneTia
                                                  string strTableName)                    //Table name
         {
             cnOleDatabase.Open();                                                           //打開資料庫
-            OleDbDataAdapter oAdapter = new OleDbDataAdapter(strSQLstring, cnOleDatabase);    //MSAccess data adapter 
-            DataSet oDataSet = new DataSet();                                               //宣告 DataSet Class 
-            oAdapter.Fill(oDataSet, strTableName);                                          //填入內容
-            cnOleDatabase.Close();                                                          //關閉資料庫
-            return oDataSet;                                                                //回傳 DataSet
+            try
+            {
+                OleDbDataAdapter oAdapter = new OleDbDataAdapter(strSQLstring, cnOleDatabase);    //MSAccess data adapter 
+                DataSet oDataSet = new DataSet();                                               //宣告 DataSet Class 
+                oAdapter.Fill(oDataSet, strTableName);                                          //填入內容
+                return oDataSet;                                                                //回傳 DataSet
+            }
+            finally
+            {
+                cnOleDatabase.Close();                                                          //關閉資料庫
+            }
         }
 
         /// <summary>
