@@ -106,7 +106,6 @@ namespace System.Data.OleDb
     public class OleDbCommand : IDisposable
     {
         internal SqliteCommand aSqlite;
-        private DbDataReader aReader;
 
         public OleDbCommand(string strSQLString, OleDbConnection cnOLEDatabase)
         {
@@ -133,22 +132,13 @@ namespace System.Data.OleDb
             return aSqlite.ExecuteNonQuery();
         }
 
-        /// <summary>
-        /// The reader is closed with the command, so that the file is free when the connection
-        /// closes.
-        /// </summary>
         public DbDataReader ExecuteReader()
         {
-            aReader = aSqlite.ExecuteReader();
-            return aReader;
+            return aSqlite.ExecuteReader();
         }
 
         public void Dispose()
         {
-            if (aReader != null)
-            {
-                aReader.Dispose();
-            }
             aSqlite.Dispose();
         }
     }

@@ -165,7 +165,7 @@ namespace RepairMelroRiaDB
                         {
                             using (OleDbCommand checkCmd = new OleDbCommand(checkTableSQL, SourceConn))
                             {
-                                checkCmd.ExecuteReader();
+                                checkCmd.ExecuteReader().Close();
                             }
                         }
                         catch (Exception)
@@ -189,7 +189,7 @@ namespace RepairMelroRiaDB
                         {
                             using (OleDbCommand checkCmd = new OleDbCommand(checkTableSQL, SourceConn))
                             {
-                                checkCmd.ExecuteReader();
+                                checkCmd.ExecuteReader().Close();
                             }
                         }
                         catch (Exception ex)
@@ -220,7 +220,7 @@ namespace RepairMelroRiaDB
                         {
                             using (OleDbCommand checkCmd = new OleDbCommand(checkTableSQL, SourceConn))
                             {
-                                checkCmd.ExecuteReader();
+                                checkCmd.ExecuteReader().Close();
                             }
                         }
                         catch (Exception ex)
@@ -443,15 +443,18 @@ namespace RepairMelroRiaDB
                 #endregion
 
                 #region ++++Create Database
-                Stream tStream = a.GetManifestResourceStream(resourceStreamName);
-                byte[] StreamBytes = new byte[tStream.Length];
+                using (Stream tStream = a.GetManifestResourceStream(resourceStreamName))
+                {
+                    byte[] StreamBytes = new byte[tStream.Length];
 
-                tStream.Read(StreamBytes, 0, (int)tStream.Length);
-                // FileMode.Create truncates the original. From here its data exists only in the backup
-                // and in the temporary copy.
-                FileStream fs = new FileStream(txtFileName.Text, FileMode.Create);
-                fs.Write(StreamBytes, 0, (int)tStream.Length);
-                fs.Close();
+                    tStream.Read(StreamBytes, 0, (int)tStream.Length);
+                    // FileMode.Create truncates the original. From here its data exists only in the backup
+                    // and in the temporary copy.
+                    using (FileStream fs = new FileStream(txtFileName.Text, FileMode.Create))
+                    {
+                        fs.Write(StreamBytes, 0, (int)tStream.Length);
+                    }
+                }
                 #endregion
 
                 #region Insert Data
