@@ -12,7 +12,8 @@ public class FormRepairMelroRiaDBTests
 {
     /// <summary>
     /// Shows the window, chooses the folder in its dialog and the name in its list, then runs
-    /// Repair from the test output folder, where EmptyMelroRiaDB.DLL lies. Returns the messages.
+    /// Repair from the test output folder, where EmptyMelroRiaDB.DLL lies. Returns the messages;
+    /// aAfter then gets the window, also when Repair throws.
     /// </summary>
     static string[] Repair(string strFolder, string strName, Action<Form> aOnMessage = null, Action<Form> aAfter = null)
     {
