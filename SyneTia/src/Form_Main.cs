@@ -57,8 +57,6 @@ namespace SyneTia
         /// </summary>
         private int RFID_Offset(int iRFID)
         {
-            int iOffset = 0;
-
             if ((iRFID >= 1001) && (iRFID <= 1999)) return 1000;
 
             if ((iRFID >= 2001) && (iRFID <= 2999)) return 2000;
@@ -73,24 +71,22 @@ namespace SyneTia
 
             if ((iRFID >= 64001) && (iRFID <= 64999)) return 64000;
 
-            return iOffset;
+            return 0;
         }
 
         /// <summary>
-        /// Sets the width of column iMode only if that column is percent-sized. Other columns still
+        /// Sets the width of column iColumn only if that column is percent-sized. Other columns still
         /// count toward the index, and an index past the last column changes nothing.
         /// </summary>
-        private void tlp_Ctrl(int iMode, double fWidth)
+        private void tlp_Ctrl(int iColumn, float fWidth)
         {
             int iCnt = 0;
 
-            TableLayoutColumnStyleCollection aClnStyle = tlp_Btn.ColumnStyles;
-
-            foreach (ColumnStyle aColumnStyle in aClnStyle)
+            foreach (ColumnStyle aColumnStyle in tlp_Btn.ColumnStyles)
             {
-                if (aColumnStyle.SizeType == SizeType.Percent && iCnt == iMode)
+                if (aColumnStyle.SizeType == SizeType.Percent && iCnt == iColumn)
                 {
-                    aColumnStyle.Width = (float)fWidth;
+                    aColumnStyle.Width = fWidth;
                 }
                 ++iCnt;
             }
@@ -106,9 +102,9 @@ namespace SyneTia
             tlp_Ctrl(1, 100);
 
             int iValue = Convert.ToInt32(cb_RFID_Value.Text);
-            int iCol, iRFID, iOffset;
+            int iRow, iRFID, iOffset;
 
-            string strQuerry, strSolution;
+            string strQuery, strSolution;
             UserCtrl_DataBase aSolutionDB = new UserCtrl_DataBase();
 
             try
@@ -121,8 +117,8 @@ namespace SyneTia
 
                 aSolutionDB.ConnectionString = strSolution;
 
-                strQuerry = string.Format("Select * from Solution Where lBottNo > 0 Order by lBottNo");
-                DataTable aTable_Solution = aSolutionDB.Read_Access("Solution", strQuerry);
+                strQuery = "Select * from Solution Where lBottNo > 0 Order by lBottNo";
+                DataTable aTable_Solution = aSolutionDB.Read_Access("Solution", strQuery);
 
                 progressBar1.Value = 0;
                 progressBar1.Minimum = 0;
@@ -130,9 +126,9 @@ namespace SyneTia
                 // 0.
                 progressBar1.Maximum = aTable_Solution.Rows.Count;
 
-                for (iCol = 0; iCol < aTable_Solution.Rows.Count; ++iCol)
+                for (iRow = 0; iRow < aTable_Solution.Rows.Count; ++iRow)
                 {
-                    iRFID = Convert.ToInt32(aTable_Solution.Rows[iCol]["lRFID"]);
+                    iRFID = Convert.ToInt32(aTable_Solution.Rows[iRow]["lRFID"]);
                 
                     //------Convert RFID Value
                     iOffset = RFID_Offset(iRFID);
@@ -145,7 +141,7 @@ namespace SyneTia
                         iRFID = iRFID - iOffset + iValue;
                         // Each update opens its own connection; the read connection is already closed
                         // at this point.
-                        Save_RFIDValue(strSolution, Convert.ToInt32(aTable_Solution.Rows[iCol]["lBottNo"]), iRFID);
+                        Save_RFIDValue(strSolution, Convert.ToInt32(aTable_Solution.Rows[iRow]["lBottNo"]), iRFID);
                     }
 
                     // Rows with an unmapped code still advance the bar. DoEvents lets the bar repaint
@@ -204,7 +200,7 @@ namespace SyneTia
             cb_Machine.Items.Clear();
             for (int i = 1; i <= 6; ++i)
             {
-                str = btn_Folder.Text + "\\M" + Convert.ToString(i) + "\\Solution.mdb";
+                str = strFolder + "\\M" + Convert.ToString(i) + "\\Solution.mdb";
                 if (File.Exists(str))
                 {
                     cb_Machine.Items.Add("M" + Convert.ToString(i));
