@@ -34,7 +34,7 @@ namespace RepairMelroRiaDB
                 catch (Exception ex)
                 {
                     //連線出現問題時丟出window訊息
-                    MessageBox.Show(ex.Message.ToString());
+                    MessageBox.Show(ex.Message);
                     Conn.Close();
                     Conn.Dispose();
                     return false;
@@ -64,7 +64,7 @@ namespace RepairMelroRiaDB
             txtMessage.Text = "";
             tsslProcessMsg.Text = "";
 
-            IDbStrategy dbSys = null;
+            IDbStrategy dbSys;
 
             // The combo box is a DropDownList whose items match these labels. The default branch
             // is reached only if the two lists differ.
@@ -93,17 +93,13 @@ namespace RepairMelroRiaDB
                     break;
             }
 
-            List<string> tableNameList, filedNameList, indexNameList;
-            DataTable dtCheck;
-            List<DataTable> dateTableList;
-            string sourceConnectionstring, checkTableSQL, checkFieldSQL, indexFieldSQL, SQLCmd, SQLFields, SQLValues;
+            List<string> tableNameList, fieldNameList, indexNameList;
+            List<DataTable> dataTableList;
+            string sourceConnectionstring, checkTableSQL, checkFieldSQL, indexFieldSQL, SQLCmd, SQLFields;
             bool tableError = false;
 
-            tableNameList = new List<string>();
-            filedNameList = new List<string>();
-            indexNameList = new List<string>();
-            dateTableList = new List<DataTable>();
-            // This list fixes the table order for the run. dateTableList is filled in this order
+            dataTableList = new List<DataTable>();
+            // This list fixes the table order for the run. dataTableList is filled in this order
             // and read back by position during the insert.
             tableNameList = dbSys.GetAllTableName();
 
@@ -118,7 +114,6 @@ namespace RepairMelroRiaDB
                 return;
             }
 
-            tableError = false;
             sourceConnectionstring = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Persist Security Info=true;User ID=Admin;", txtFileName.Text);
             OleDbConnection SourceConn = new OleDbConnection(sourceConnectionstring);
             try
@@ -133,7 +128,7 @@ namespace RepairMelroRiaDB
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message.ToString());
+                    MessageBox.Show(ex.Message);
                     SourceConn.Close();
                     SourceConn.Dispose();
                     return;
@@ -147,15 +142,15 @@ namespace RepairMelroRiaDB
                     // repair.
                     if (tableName.Equals("Product") || tableName.Equals("Solution"))
                     {
-                        filedNameList = dbSys.GetAllFieldName(tableName);
+                        fieldNameList = dbSys.GetAllFieldName(tableName);
                         // WHERE (1 > 1) returns no rows, so the query only tests that every listed
                         // column exists. An unknown column makes the reader call throw.
                         checkTableSQL = string.Format("SELECT #Fields FROM [{0}] WHERE (1 > 1)", tableName);
                         checkFieldSQL = "";
 
-                        foreach (string filedName in filedNameList)
+                        foreach (string fieldName in fieldNameList)
                         {
-                            checkFieldSQL += string.Format("[{0}], ", filedName);
+                            checkFieldSQL += string.Format("[{0}], ", fieldName);
                         }
                         // Remove(Length - 2) strips the trailing ", ". An empty field list makes
                         // the index negative and Remove throws.
@@ -175,13 +170,13 @@ namespace RepairMelroRiaDB
                     }
                     else
                     {
-                        filedNameList = dbSys.GetAllFieldName(tableName);
+                        fieldNameList = dbSys.GetAllFieldName(tableName);
                         checkTableSQL = string.Format("SELECT #Fields FROM [{0}] WHERE (1 > 1)", tableName);
                         checkFieldSQL = "";
 
-                        foreach (string filedName in filedNameList)
+                        foreach (string fieldName in fieldNameList)
                         {
-                            checkFieldSQL += string.Format("[{0}], ", filedName);
+                            checkFieldSQL += string.Format("[{0}], ", fieldName);
                         }
                         checkFieldSQL = checkFieldSQL.Remove(checkFieldSQL.Length - 2);
                         checkTableSQL = checkTableSQL.Replace("#Fields", checkFieldSQL);
@@ -194,7 +189,7 @@ namespace RepairMelroRiaDB
                         }
                         catch (Exception ex)
                         {
-                            MessageBox.Show(ex.Message.ToString());
+                            MessageBox.Show(ex.Message);
                             SourceConn.Close();
                             SourceConn.Dispose();
                             return;
@@ -206,13 +201,13 @@ namespace RepairMelroRiaDB
                     // chosen.
                     if (tableError)
                     {
-                        filedNameList = dbSys.GetAllOldFieldName(tableName);
+                        fieldNameList = dbSys.GetAllOldFieldName(tableName);
                         checkTableSQL = string.Format("SELECT #Fields FROM [{0}] WHERE (1 > 1)", tableName);
                         checkFieldSQL = "";
 
-                        foreach (string filedName in filedNameList)
+                        foreach (string fieldName in fieldNameList)
                         {
-                            checkFieldSQL += string.Format("[{0}], ", filedName);
+                            checkFieldSQL += string.Format("[{0}], ", fieldName);
                         }
                         checkFieldSQL = checkFieldSQL.Remove(checkFieldSQL.Length - 2);
                         checkTableSQL = checkTableSQL.Replace("#Fields", checkFieldSQL);
@@ -225,7 +220,7 @@ namespace RepairMelroRiaDB
                         }
                         catch (Exception ex)
                         {
-                            MessageBox.Show(ex.Message.ToString());
+                            MessageBox.Show(ex.Message);
                             SourceConn.Close();
                             SourceConn.Dispose();
                             return;
@@ -248,11 +243,11 @@ namespace RepairMelroRiaDB
                 resourceStreamName = string.Format("EmptyMelroRiaDB.{0}Old.mdb", cmbSelectDB.SelectedItem.ToString());
             }
 
-            Assembly a = null;
+            Assembly emptyDBAssembly = null;
             try
             {
                 // A relative path here is resolved against the current working directory.
-                a = Assembly.LoadFrom("EmptyMelroRiaDB.DLL");
+                emptyDBAssembly = Assembly.LoadFrom("EmptyMelroRiaDB.DLL");
             }
             catch (Exception ex)
             {
@@ -282,7 +277,7 @@ namespace RepairMelroRiaDB
 
                 #endregion
 
-                #region Delete Duplicate Date
+                #region Delete Duplicate Data
                 sourceConnectionstring = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Persist Security Info=true;User ID=Admin;", tmpFileName);
                 using (OleDbConnection sourceConnection = new OleDbConnection(sourceConnectionstring))
                 {
@@ -293,10 +288,10 @@ namespace RepairMelroRiaDB
 
                     foreach (string tableName in tableNameList)
                     {
-                        filedNameList = dbSys.GetAllFieldName(tableName);
+                        fieldNameList = dbSys.GetAllFieldName(tableName);
                         if (tableError)
                         {
-                            filedNameList = dbSys.GetAllOldFieldName(tableName);
+                            fieldNameList = dbSys.GetAllOldFieldName(tableName);
                         }
                         indexNameList = dbSys.GetTableIndex(tableName);
 
@@ -326,18 +321,18 @@ namespace RepairMelroRiaDB
                         checkTableSQL = string.Format("SELECT TOP 1 #Fields FROM [{0}] WHERE #Condition", tableName);
 
                         checkFieldSQL = "";
-                        foreach (string filedName in filedNameList)
+                        foreach (string fieldName in fieldNameList)
                         {
-                            checkFieldSQL += string.Format("[{0}], ", filedName);
+                            checkFieldSQL += string.Format("[{0}], ", fieldName);
                         }
                         checkFieldSQL = checkFieldSQL.Remove(checkFieldSQL.Length - 2);
                     
                         indexFieldSQL = "";
-                        foreach (string filedName in indexNameList)
+                        foreach (string fieldName in indexNameList)
                         {
                             // Builds "[K1] = @K1 AND [K2] = @K2". Remove(Length - 5) strips the
                             // trailing " AND ".
-                            indexFieldSQL += string.Format("[{0}] = @{0} AND ", filedName);
+                            indexFieldSQL += string.Format("[{0}] = @{0} AND ", fieldName);
                         }
                         indexFieldSQL = indexFieldSQL.Remove(indexFieldSQL.Length - 5);
 
@@ -354,7 +349,7 @@ namespace RepairMelroRiaDB
                                     // added in the same order as the placeholders, which both come
                                     // from indexNameList.
                                     checkCmd.Parameters.AddWithValue("@" + indexName, row[indexName]);
-                                    txtMessage.Text += string.Format("{0}:{1}, ", indexName, row[indexName].ToString());
+                                    txtMessage.Text += string.Format("{0}:{1}, ", indexName, row[indexName]);
                                 }
 
                                 using (OleDbDataAdapter checkda = new OleDbDataAdapter(checkCmd))
@@ -377,9 +372,9 @@ namespace RepairMelroRiaDB
                         SQLCmd = string.Format("DELETE FROM [{0}] WHERE #Condition", tableName);
 
                         indexFieldSQL = "";
-                        foreach (string filedName in indexNameList)
+                        foreach (string fieldName in indexNameList)
                         {
-                            indexFieldSQL += string.Format("[{0}] = @{0} AND ", filedName);
+                            indexFieldSQL += string.Format("[{0}] = @{0} AND ", fieldName);
                         }
                         indexFieldSQL = indexFieldSQL.Remove(indexFieldSQL.Length - 5);
 
@@ -387,10 +382,9 @@ namespace RepairMelroRiaDB
 
                         using (OleDbCommand delCmd = new OleDbCommand(SQLCmd, sourceConnection))
                         {
-                            OleDbTransaction OleTrans = null;
                             // All deletes for one table share a transaction. Per-row failures are
                             // swallowed so the commit is always reached.
-                            OleTrans = sourceConnection.BeginTransaction();
+                            OleDbTransaction OleTrans = sourceConnection.BeginTransaction();
                             delCmd.Transaction = OleTrans;
 
                             foreach (DataRow row in dtDuplicates.Rows)
@@ -424,9 +418,9 @@ namespace RepairMelroRiaDB
                         SQLCmd = string.Format("SELECT #Fields FROM [{0}]", tableName);
                         SQLFields = "";
 
-                        foreach (string filedName in filedNameList)
+                        foreach (string fieldName in fieldNameList)
                         {
-                            SQLFields += string.Format("[{0}], ", filedName);
+                            SQLFields += string.Format("[{0}], ", fieldName);
                         }
                         SQLFields = SQLFields.Remove(SQLFields.Length - 2);
                         SQLCmd = SQLCmd.Replace("#Fields", SQLFields);
@@ -435,15 +429,15 @@ namespace RepairMelroRiaDB
                         {
                             checkda.Fill(dtResult);
                         }
-                        // Position i in dateTableList belongs to tableNameList[i]. The insert loop
-                        // pairs them through dateTableCount.
-                        dateTableList.Add(dtResult);
+                        // Position i in dataTableList belongs to tableNameList[i]. The insert loop
+                        // pairs them through dataTableCount.
+                        dataTableList.Add(dtResult);
                     }
                 }
                 #endregion
 
                 #region ++++Create Database
-                using (Stream tStream = a.GetManifestResourceStream(resourceStreamName))
+                using (Stream tStream = emptyDBAssembly.GetManifestResourceStream(resourceStreamName))
                 {
                     byte[] StreamBytes = new byte[tStream.Length];
 
@@ -458,7 +452,7 @@ namespace RepairMelroRiaDB
                 #endregion
 
                 #region Insert Data
-                int dateTableCount = 0;
+                int dataTableCount = 0;
 
                 // From here on the connection string points at the recreated file. The SQL step below
                 // reuses it.
@@ -472,10 +466,10 @@ namespace RepairMelroRiaDB
 
                     foreach (string tableName in tableNameList)
                     {
-                        filedNameList = dbSys.GetAllFieldName(tableName);
+                        fieldNameList = dbSys.GetAllFieldName(tableName);
                         if (tableError)
                         {
-                            filedNameList = dbSys.GetAllOldFieldName(tableName);
+                            fieldNameList = dbSys.GetAllOldFieldName(tableName);
                         }
 
                         indexNameList = dbSys.GetTableIndex(tableName);
@@ -486,12 +480,12 @@ namespace RepairMelroRiaDB
                         checkTableSQL = string.Format("INSERT INTO [{0}](#Fields) VALUES (#Values)", tableName);
                         checkFieldSQL = "";
                         indexFieldSQL = "";
-                        foreach (string filedName in filedNameList)
+                        foreach (string fieldName in fieldNameList)
                         {
-                            checkFieldSQL += string.Format("[{0}], ", filedName);
+                            checkFieldSQL += string.Format("[{0}], ", fieldName);
                             // Values placeholders follow the same order as the column list, because
                             // binding is positional.
-                            indexFieldSQL += string.Format("@{0}, ", filedName);
+                            indexFieldSQL += string.Format("@{0}, ", fieldName);
                         }
                         checkFieldSQL = checkFieldSQL.Remove(checkFieldSQL.Length - 2);
                         indexFieldSQL = indexFieldSQL.Remove(indexFieldSQL.Length - 2);
@@ -501,24 +495,22 @@ namespace RepairMelroRiaDB
                         #endregion
 
 
-                        OleDbTransaction OleTrans = null;
-
                         //创建 Command 对象
                         using (OleDbCommand insertCMD = new OleDbCommand(checkTableSQL, sourceConnection))
                         {
-                            OleTrans = sourceConnection.BeginTransaction();
+                            OleDbTransaction OleTrans = sourceConnection.BeginTransaction();
                             insertCMD.Transaction = OleTrans;
                             // The counter is 1-based for the status text, e.g. "Recipe - [3/120]".
                             int rowIndex = 1;
-                            foreach (DataRow row in dateTableList[dateTableCount].Rows)
+                            foreach (DataRow row in dataTableList[dataTableCount].Rows)
                             {
-                                tsslProcessMsg.Text = string.Format("{0} - [{1}/{2}]", tableName, rowIndex,dateTableList[dateTableCount].Rows.Count.ToString());
+                                tsslProcessMsg.Text = string.Format("{0} - [{1}/{2}]", tableName, rowIndex,dataTableList[dataTableCount].Rows.Count);
 
                                 string errMessage = "";
-                                foreach (string filedName in filedNameList)
+                                foreach (string fieldName in fieldNameList)
                                 {
-                                    insertCMD.Parameters.AddWithValue("@" + filedName, row[filedName]);
-                                    errMessage += string.Format("{0}:{1}, ", filedName, row[filedName].ToString());
+                                    insertCMD.Parameters.AddWithValue("@" + fieldName, row[fieldName]);
+                                    errMessage += string.Format("{0}:{1}, ", fieldName, row[fieldName]);
                                 }
                                 try
                                 {
@@ -536,7 +528,7 @@ namespace RepairMelroRiaDB
                             }
                             OleTrans.Commit();
                         }
-                        dateTableCount++;
+                        dataTableCount++;
 
                     }
                 }
@@ -560,7 +552,7 @@ namespace RepairMelroRiaDB
                             }
                             catch (Exception ex)
                             {
-                                MessageBox.Show(ex.Message.ToString());
+                                MessageBox.Show(ex.Message);
                             }
                         }
                     }
